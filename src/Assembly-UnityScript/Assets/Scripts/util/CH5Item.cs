@@ -1,0 +1,12 @@
+[System.Serializable]
+public class CH5Item : UnityEngine.MonoBehaviour
+{
+    public string T;
+    public CH5Item() {}
+
+    public virtual void OnMouseUpAsButton()
+    {
+        MainUI.self.dialog.Talk(this.T);
+        UnityEngine.Object.Destroy(((UnityEngine.Component)((UnityEngine.Component)this.transform).parent).gameObject);
+    }
+}

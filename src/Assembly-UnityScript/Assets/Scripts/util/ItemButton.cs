@@ -1,0 +1,15 @@
+[System.Serializable]
+public class ItemButton : UnityEngine.MonoBehaviour
+{
+    public string T;
+    public UnityEngine.Sprite sp;
+    public UnityEngine.GameObject image;
+    public ItemButton() {}
+
+    public virtual void OnMouseUpAsButton()
+    {
+        MainUI.self.dialog.Talk(this.T);
+        ((UnityEngine.GameObject)UnityEngine.Object.Instantiate<UnityEngine.GameObject>(this.image)).GetComponent<UnityEngine.SpriteRenderer>().sprite = this.sp;
+        UnityEngine.Object.Destroy(((UnityEngine.Component)((UnityEngine.Component)this.transform).parent).gameObject);
+    }
+}

@@ -1,0 +1,46 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+[System.Serializable]
+public partial class OptionButton : MonoBehaviour
+{
+	private string command;
+	
+	internal OptionManager manager;
+	
+	public static bool enable = true;
+	
+	public virtual void SetText(string t)
+	{
+		GetComponentInChildren<Text>().text = t;
+		enable = true;
+	}
+	
+	public virtual void SetCommand(object t)
+	{
+		OptionButton optionButton;
+		object temp;
+		optionButton = this;
+		temp = t;
+		if (!(t is string))
+		{
+			temp = RuntimeServices.Coerce(temp, typeof(string));
+		}
+		optionButton.command = (string)temp;
+	}
+	
+	public virtual void OnMouseUpAsButton()
+	{
+		if (!enable)
+		{
+			return;
+		}
+		manager.PlayBack();
+		CheckCommand();
+		GetComponent<AudioSource>().Play();
+		enable = false;
+	}
+}
