@@ -39,6 +39,34 @@ public partial class EndingText : MonoBehaviour
 		ID = ID + 1;
 	}
 	
+	public virtual void Next()
+	{
+		int n;
+		if (int.TryParse(article[ID], out n))
+		{
+			t_fade = StartCoroutine(FadeIn(n));
+		}
+		else if (article[ID] == "E")
+		{
+			ani.Play();
+		}
+		else
+		{
+			fullText = article[ID];
+			StartPrint();
+		}
+	}
+	
+	public virtual IEnumerator Print()
+	{
+		for (int i = 1; i <= fullText.Length; i++)
+		{
+			textBlock.text = fullText.Substring(0, i);
+			yield return new WaitForSeconds(0.05f);
+		}
+		t_print = null;
+	}
+	
 	public virtual IEnumerator FadeIn(int i)
 	{
 		while (true)

@@ -3,7 +3,6 @@ using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class MainUI : MonoBehaviour

@@ -32,6 +32,13 @@ public partial class OptionButton : MonoBehaviour
 		optionButton.command = (string)temp;
 	}
 	
+	public virtual void CheckCommand()
+	{
+		MainUI.self.dialog.enabled = true;
+		manager.DeleteOption();
+		MainUI.self.dialog.Talk(command);
+	}
+	
 	public virtual void OnMouseUpAsButton()
 	{
 		if (!enable)

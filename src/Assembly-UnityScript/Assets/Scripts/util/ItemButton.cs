@@ -10,6 +10,6 @@ public class ItemButton : UnityEngine.MonoBehaviour
     {
         MainUI.self.dialog.Talk(this.T);
         ((UnityEngine.GameObject)UnityEngine.Object.Instantiate<UnityEngine.GameObject>(this.image)).GetComponent<UnityEngine.SpriteRenderer>().sprite = this.sp;
-        UnityEngine.Object.Destroy(((UnityEngine.Component)((UnityEngine.Component)this.transform).parent).gameObject);
+        UnityEngine.Object.Destroy(((UnityEngine.Component)this.transform.parent).gameObject);
     }
 }
