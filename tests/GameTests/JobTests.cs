@@ -395,6 +395,8 @@ public class JobTests : IDisposable
 		Assert.Equal(-150, content.anchoredPosition.y);
 		Play("drag -100", "send UI HistoryDrag");
 		Assert.Equal(-1000, content.anchoredPosition.y);
+		Play("send UI OpenHistory");
+		Assert.Equal(0, content.anchoredPosition.y);
 		Play("drag 100", "send UI HistoryDrag");
 		Assert.Equal(0, content.anchoredPosition.y);
 		Play("send UI CloseHistory");
