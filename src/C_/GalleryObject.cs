@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -31,7 +30,7 @@ public partial class EndingText : MonoBehaviour
 	
 	public virtual void OnMouseDown()
 	{
-		if (!RuntimeServices.EqualityOperator(t_print, null) || !RuntimeServices.EqualityOperator(t_fade, null))
+		if (t_print != null || t_fade != null)
 		{
 			return;
 		}
@@ -92,7 +91,7 @@ public partial class EndingText : MonoBehaviour
 	
 	public virtual void Stop()
 	{
-		if (!RuntimeServices.EqualityOperator(t_print, null))
+		if (t_print != null)
 		{
 			StopCoroutine(t_print);
 		}

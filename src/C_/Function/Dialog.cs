@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -28,9 +27,9 @@ public partial class Dialog : MonoBehaviour
 	
 	public virtual void Next()
 	{
-		if (RuntimeServices.EqualityOperator(t_wait, null) && enabled)
+		if (t_wait == null && enabled)
 		{
-			if (!RuntimeServices.EqualityOperator(t_print, null))
+			if (t_print != null)
 			{
 				ShowAll();
 			}
@@ -162,7 +161,7 @@ public partial class Dialog : MonoBehaviour
 	
 	public virtual void StopPrint()
 	{
-		if (!RuntimeServices.EqualityOperator(t_print, null))
+		if (t_print != null)
 		{
 			StopCoroutine(t_print);
 		}

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -19,17 +18,9 @@ public partial class OptionButton : MonoBehaviour
 		enable = true;
 	}
 	
-	public virtual void SetCommand(object t)
+	public virtual void SetCommand(string t)
 	{
-		OptionButton optionButton;
-		object temp;
-		optionButton = this;
-		temp = t;
-		if (!(t is string))
-		{
-			temp = RuntimeServices.Coerce(temp, typeof(string));
-		}
-		optionButton.command = (string)temp;
+		command = t;
 	}
 	
 	public virtual void CheckCommand()
