@@ -8,15 +8,10 @@ public class CGGroup : UnityEngine.MonoBehaviour
     public virtual void Awake()
     {
         this.render = this.GetComponent<UnityEngine.SpriteRenderer>();
-        int i0;
         UnityEngine.Color color;
-        float a;
-        i0 = 0;
         color = this.render.color;
-        a = i0;
-        color.a = a;
-        UnityEngine.Color c;
-        this.render.color = c = color;
+        color.a = 0;
+        this.render.color = color;
     }
 
     public virtual void Init(UnityEngine.Sprite sp)
@@ -31,7 +26,7 @@ public class CGGroup : UnityEngine.MonoBehaviour
         {
             return;
         }
-        anim = ((UnityEngine.Animation)this.GetComponent<UnityEngine.Animation>());
+        anim = this.GetComponent<UnityEngine.Animation>();
         anim["CGFadeIn"].speed = -1;
         anim["CGFadeIn"].normalizedTime = 1f;
         anim.Play();
@@ -44,7 +39,7 @@ public class CGGroup : UnityEngine.MonoBehaviour
         yield return new UnityEngine.WaitForSeconds(1.9f);
         MainUI.self.dialog.wordID++;
         MainUI.self.dialog.Talk();
-        ((Character)Game.Chara()).isTrans = true;
+        Game.Chara().isTrans = true;
         UnityEngine.Object.Destroy(this.gameObject);
     }
 }

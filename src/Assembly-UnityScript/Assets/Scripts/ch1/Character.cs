@@ -16,15 +16,10 @@ public class Character : UnityEngine.MonoBehaviour
 
 	public virtual void Awake()
     {
-		int i0;
         UnityEngine.Color color;
-        float a;
-		i0 = 0;
         color = this.image.color;
-        a = i0;
-        color.a = a;
-        UnityEngine.Color c;
-        this.image.color = c = color;
+        color.a = 0;
+        this.image.color = color;
         this.Bright(false);
     }
 
@@ -33,39 +28,35 @@ public class Character : UnityEngine.MonoBehaviour
         float side;
         float a;
         UnityEngine.Color color;
-        float a1;
         UnityEngine.Color color1;
         UnityEngine.Color color2;
-        float a2;
-        float a3;
 
         side = this.speed * UnityEngine.Time.deltaTime;
         a = UnityEngine.Mathf.Clamp01(this.image.color.a + (this.isTrans == false ? side : -side));
         color = this.image.color;
-        color.a = a1 = a;
-        UnityEngine.Color c;
-        this.image.color = c = color;
+        color.a = a;
+        this.image.color = color;
         if (this.transImage)
         {
-            a = UnityEngine.Mathf.Clamp01(this.transImage.color.a + ((this.isTrans && !this.beBlack) != false ? side : -side));
+            a = UnityEngine.Mathf.Clamp01(this.transImage.color.a + (this.isTrans && !this.beBlack ? side : -side));
             color1 = this.transImage.color;
-            color1.a = a2 = a;
-            this.transImage.color = c = color1;
+            color1.a = a;
+            this.transImage.color = color1;
         }
 
         if (this.evilImage)
         {
             a = UnityEngine.Mathf.Clamp01(this.evilImage.color.a + (this.beBlack == false ? -side : (side * 1.5f)));
             color2 = this.evilImage.color;
-            color2.a = a3 = a;
-            this.evilImage.color = c = color2;
+            color2.a = a;
+            this.evilImage.color = color2;
         }
     }
 
     public virtual void Bright(bool b)
     {
         float color;
-        color = (float)(b == false ? 0.4f : 1);
+        color = b == false ? 0.4f : 1;
         if (this.beBlack)
         {
             this.evilImage.color = new UnityEngine.Color(color, color, color, this.evilImage.color.a);
@@ -81,24 +72,15 @@ public class Character : UnityEngine.MonoBehaviour
     }
     public virtual void SetTransSprite()
     {
-        int i0;
         UnityEngine.Color color;
-        float a;
-        int i1;
         UnityEngine.Color color1;
-        float a1;
         this.isTrans = true;
-        i0 = 0;
         color = this.image.color;
-        a = i0;
-        color.a = a;
-        UnityEngine.Color c;
-        this.image.color = c = color;
-        i1 = 1;
+        color.a = 0;
+        this.image.color = color;
         color1 = this.transImage.color;
-        a1 = i1;
-        color1.a = a1;
-        this.transImage.color = c = color1;
+        color1.a = 1;
+        this.transImage.color = color1;
     }
     public virtual void Black()
     {

@@ -7,7 +7,7 @@ public class TransformerAnimation : UnityEngine.MonoBehaviour
 
     public virtual void Awake()
     {
-        this.anim = ((UnityEngine.Animation)this.GetComponent<UnityEngine.Animation>());
+        this.anim = this.GetComponent<UnityEngine.Animation>();
     }
 
     public virtual void OnMouseDown()
@@ -22,7 +22,7 @@ public class TransformerAnimation : UnityEngine.MonoBehaviour
 
     public virtual void Stop()
     {
-        this.t = ((float)this.anim["Transformer"].time);
+        this.t = this.anim["Transformer"].time;
         this.anim.Stop();
     }
 

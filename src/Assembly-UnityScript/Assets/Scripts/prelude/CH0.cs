@@ -14,19 +14,19 @@ public class CH0 : UnityEngine.MonoBehaviour
 
     public virtual void PlaySound()
     {
-        ((UnityEngine.AudioSource)((UnityEngine.Component)UnityEngine.Camera.main).GetComponent<UnityEngine.AudioSource>()).Play();
-        ((UnityEngine.AudioSource)((UnityEngine.Component)this).GetComponent<UnityEngine.AudioSource>()).Play();
+        UnityEngine.Camera.main.GetComponent<UnityEngine.AudioSource>().Play();
+        this.GetComponent<UnityEngine.AudioSource>().Play();
         this.StartCoroutine("FadeInSound");
     }
 
     public virtual void Stop()
     {
-        ((UnityEngine.Animation)((UnityEngine.Component)this).GetComponent<UnityEngine.Animation>()).Stop();
+        this.GetComponent<UnityEngine.Animation>().Stop();
     }
 
     public virtual void OnMouseDown()
     {
-        ((UnityEngine.Animation)((UnityEngine.Component)this).GetComponent<UnityEngine.Animation>()).Play();
+        this.GetComponent<UnityEngine.Animation>().Play();
     }
 
     public virtual void SetText(int i)
@@ -44,7 +44,7 @@ public class CH0 : UnityEngine.MonoBehaviour
     public virtual System.Collections.IEnumerator FadeInSound()
     {
         UnityEngine.AudioSource au;
-        au = ((UnityEngine.AudioSource)((UnityEngine.Component)this).GetComponent<UnityEngine.AudioSource>());
+        au = this.GetComponent<UnityEngine.AudioSource>();
         while (true)
         {
             au.volume = au.volume + 0.5f * UnityEngine.Time.deltaTime;
@@ -59,7 +59,7 @@ public class CH0 : UnityEngine.MonoBehaviour
     public virtual System.Collections.IEnumerator FadeOutSound()
     {
         UnityEngine.AudioSource au;
-        au = ((UnityEngine.AudioSource)((UnityEngine.Component)this).GetComponent<UnityEngine.AudioSource>());
+        au = this.GetComponent<UnityEngine.AudioSource>();
         while (true)
         {
             au.volume = au.volume - 1 * UnityEngine.Time.deltaTime;

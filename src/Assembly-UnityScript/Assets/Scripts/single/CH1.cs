@@ -12,7 +12,7 @@ public class CH1 : Chapter
             this.AddCharacter();
             if (Game.ch > 1)
             {
-                ((Character)Game.Chara()).SetTransSprite();
+                Game.Chara().SetTransSprite();
                 MainUI.self.dialog.story = Game.GetScenario("1-end");
             }
             else
@@ -41,7 +41,7 @@ public class CH1 : Chapter
         }
         if (CH1.collapse)
         {
-            ((Character)Game.Chara()).SetTransSprite();
+            Game.Chara().SetTransSprite();
         }
     }
     public virtual void Coll()

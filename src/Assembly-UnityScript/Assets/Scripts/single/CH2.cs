@@ -10,7 +10,7 @@ public class CH2 : Chapter
         if (Game.ch > 2)
         {
             MainUI.self.dialog.story = Game.GetScenario("2-end");
-            ((Character)Game.Chara()).SetTransSprite();
+            Game.Chara().SetTransSprite();
             MainUI.self.dialog.Talk();
         }
         else
@@ -28,7 +28,7 @@ public class CH2 : Chapter
         }
         if (CH2.collapse)
         {
-            ((Character)Game.Chara()).SetTransSprite();
+            Game.Chara().SetTransSprite();
         }
     }
     public virtual void Coll()

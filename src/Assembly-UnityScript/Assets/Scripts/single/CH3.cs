@@ -36,10 +36,10 @@ public class CH3 : Chapter
         {
             CH3.bg = 0;
         }
-        spr = ((UnityEngine.SpriteRenderer)UnityEngine.Object.Instantiate<UnityEngine.GameObject>(((UnityEngine.Component)this.scene).gameObject).GetComponent<UnityEngine.SpriteRenderer>());
+        spr = UnityEngine.Object.Instantiate<UnityEngine.GameObject>(this.scene.gameObject).GetComponent<UnityEngine.SpriteRenderer>();
         spr.sprite = this.bgImage[CH3.bg];
-        ((UnityEngine.Renderer)spr).sortingOrder = ((UnityEngine.Renderer)spr).sortingOrder - 1;
-        ((UnityEngine.Component)this.scene).gameObject.AddComponent<SpriteFadeOut>();
+        spr.sortingOrder = spr.sortingOrder - 1;
+        this.scene.gameObject.AddComponent<SpriteFadeOut>();
         this.scene = spr;
         MainUI.self.dialog.wordID++;
         MainUI.self.dialog.Talk();

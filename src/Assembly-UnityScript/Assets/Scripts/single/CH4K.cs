@@ -16,23 +16,20 @@ public class CH4K : Chapter
         {
             return;
         }
-        ((Character)Game.Chara()).Black();
-        ((UnityEngine.AudioSource)((UnityEngine.Component)this).GetComponent<UnityEngine.AudioSource>()).Stop();
+        Game.Chara().Black();
+        this.GetComponent<UnityEngine.AudioSource>().Stop();
         this.t_fade = this.StartCoroutine(this.Timer());
     }
     public virtual System.Collections.IEnumerator Timer()
     {
-        UnityEngine.Color n0;
-        float n1;
         UnityEngine.Color color;
         float a;
         while (true)
         {
             a = this.bg.color.a - 0.008f;
-            n0 = color = this.bg.color;
-            n1 = color.a = a;
-            UnityEngine.Color c;
-            this.bg.color = c = color;
+            color = this.bg.color;
+            color.a = a;
+            this.bg.color = color;
             if (this.bg.color.a <= 0)
             {
                 MainUI.self.dialog.wordID++;

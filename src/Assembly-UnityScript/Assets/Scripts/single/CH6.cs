@@ -16,13 +16,13 @@ public class CH6 : Chapter
     public virtual void Fade()
     {
         MainUI.self.dialog.wordID++;
-        ((UnityEngine.Component)this.map).GetComponent<UnityEngine.Animation>().Play();
+        this.map.GetComponent<UnityEngine.Animation>().Play();
         MainUI.self.dialog.Talk();
     }
     public virtual void Play()
     {
         UnityEngine.Object.DontDestroyOnLoad(this.sound);
-        ((UnityEngine.AudioSource)this.sound.GetComponent<UnityEngine.AudioSource>()).Play();
+        this.sound.GetComponent<UnityEngine.AudioSource>().Play();
         MainUI.self.dialog.wordID++;
         MainUI.self.dialog.Talk();
     }

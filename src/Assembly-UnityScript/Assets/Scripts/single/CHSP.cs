@@ -67,20 +67,7 @@ public class CHSP : UnityEngine.MonoBehaviour
 
     public virtual System.Collections.IEnumerator CrossFade()
     {
-        UnityEngine.Color n0;
-        float n1;
-        UnityEngine.Color n2;
-        float n3;
-        float mathTemp0;
         UnityEngine.UI.Text[] ss;
-        int ssLength;
-        int i;
-        UnityEngine.UI.Text[] ss9;
-        int ss9Length;
-        int ss8;
-        UnityEngine.Color n4;
-        float n5;
-        UnityEngine.Color n6;
 
         this.a = 0.02f;
         this.t_fade = true;
@@ -89,31 +76,29 @@ public class CHSP : UnityEngine.MonoBehaviour
             UnityEngine.Color n;
 
             float a = this.sprite.color.a - this.a;
-            n0 = n = this.sprite.color;
-            n1 = n.a = a;
-            UnityEngine.Color c;
-            this.sprite.color = c = n;
-            n3 = mathTemp0 = UnityEngine.Mathf.Clamp01(this.sprite.color.a);
-            n0 = n2 = this.sprite.color;
-            n1 = n2.a = mathTemp0;
-            this.sprite.color = c = n2;
+            n = this.sprite.color;
+            n.a = a;
+            this.sprite.color = n;
+            n = this.sprite.color;
+            n.a = UnityEngine.Mathf.Clamp01(this.sprite.color.a);
+            this.sprite.color = n;
             if (this.sprite.color.a == 0)
             {
                 this.sprite.sprite = this.image[this.imgID];
                 this.imgID++;
                 this.a *= -1;
-                ss9 = this.GetComponentsInChildren<UnityEngine.UI.Text>();
-                for (ss9Length = ss9.Length, ss8 = 0; ss8 < ss9Length; ss8++) ss9[ss8].text = string.Empty;
+                ss = this.GetComponentsInChildren<UnityEngine.UI.Text>();
+                for (int i = 0; i < ss.Length; i++) ss[i].text = string.Empty;
             }
             this.FadeOutText();
             if (this.sprite.color.a == 1)
             {
                 ss = this.GetComponentsInChildren<UnityEngine.UI.Text>();
-                for (ssLength = ss.Length, i = 0; i < ssLength; i++)
+                for (int i = 0; i < ss.Length; i++)
                 {
-                    n0 = n4 = ss[i].color;
-                    n1 = n4.a = n5 = 0;
-                    ss[i].color = n6 = n4;
+                    n = ss[i].color;
+                    n.a = 0;
+                    ss[i].color = n;
                 }
                 this.t_fade = false;
             }
@@ -123,25 +108,17 @@ public class CHSP : UnityEngine.MonoBehaviour
 
     public virtual System.Collections.IEnumerator FadeInText(UnityEngine.UI.Text t)
     {
-        UnityEngine.Color n0;
-        float n1;
         UnityEngine.Color n;
-        float a;
-        float mathTemp0;
-        UnityEngine.Color n2;
-        float n3;
         this.a = 0.02f;
         this.t_tFade = true;
         while (this.t_tFade)
         {
-            n0 = n = t.color;
-            n1 = n.a = a = t.color.a + this.a;
-            UnityEngine.Color c;
-            t.color = c = n;
-            n3 = mathTemp0 = UnityEngine.Mathf.Clamp01(t.color.a);
-            n0 = n2 = t.color;
-            n1 = n2.a = mathTemp0;
-            t.color = c = n2;
+            n = t.color;
+            n.a = t.color.a + this.a;
+            t.color = n;
+            n = t.color;
+            n.a = UnityEngine.Mathf.Clamp01(t.color.a);
+            t.color = n;
             if (t.color.a == 1)
             {
                 this.t_tFade = false;

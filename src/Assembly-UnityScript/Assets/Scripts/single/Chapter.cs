@@ -27,11 +27,11 @@ public class Chapter : UnityEngine.MonoBehaviour
     }
     public virtual void AddCharacter()
     {
-        this.currentChara = ((Character)((UnityEngine.GameObject)UnityEngine.Object.Instantiate<UnityEngine.GameObject>(this.chara)).GetComponent<Character>());
+        this.currentChara = UnityEngine.Object.Instantiate<UnityEngine.GameObject>(this.chara).GetComponent<Character>();
     }
     public virtual void AddCharacter(bool black)
     {
-        this.currentChara = ((Character)((UnityEngine.GameObject)UnityEngine.Object.Instantiate<UnityEngine.GameObject>(this.chara)).GetComponent<Character>());
+        this.currentChara = UnityEngine.Object.Instantiate<UnityEngine.GameObject>(this.chara).GetComponent<Character>();
         this.currentChara.isTrans = true;
     }
     public virtual void SpawnObj(int i)
@@ -41,12 +41,12 @@ public class Chapter : UnityEngine.MonoBehaviour
     public virtual void SpawnCG(int i)
     {
         CGGroup group;
-        group = ((CGGroup)((UnityEngine.GameObject)UnityEngine.Object.Instantiate<UnityEngine.GameObject>(this.cg)).GetComponent<CGGroup>());
+        group = UnityEngine.Object.Instantiate<UnityEngine.GameObject>(this.cg).GetComponent<CGGroup>();
         group.Init(this.cgSprite[i]);
     }
     public virtual void SpawnImage(int i)
     {
-        ((UnityEngine.GameObject)UnityEngine.Object.Instantiate<UnityEngine.GameObject>(this.img)).GetComponentInChildren<UnityEngine.SpriteRenderer>().sprite = this.imgs[i];
+        UnityEngine.Object.Instantiate<UnityEngine.GameObject>(this.img).GetComponentInChildren<UnityEngine.SpriteRenderer>().sprite = this.imgs[i];
     }
     public virtual void SetTag(string s)
     {}

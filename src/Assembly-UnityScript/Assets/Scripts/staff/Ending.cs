@@ -8,13 +8,13 @@ public class Ending : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        if (!((UnityEngine.Animation)((UnityEngine.Component)this).GetComponent<UnityEngine.Animation>()).isPlaying)
+        if (!this.GetComponent<UnityEngine.Animation>().isPlaying)
         {
-            this.StartCoroutine(((ScreenUI)ScreenUI.self).FadeAndLoad(0));
+            this.StartCoroutine(ScreenUI.self.FadeAndLoad(0));
             Game.LoadEnding();
-            Game.ending |= 1 << ((this.id - 1) & 31);
+            Game.ending |= 1 << (this.id - 1);
             Game.SaveEnding();
-            if (((UnityEngine.Object)UnityEngine.GameObject.Find("SoundSP")) != null)
+            if (UnityEngine.GameObject.Find("SoundSP") != null)
             {
                 UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("SoundSP"));
             }

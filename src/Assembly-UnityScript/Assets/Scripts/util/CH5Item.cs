@@ -7,6 +7,6 @@ public class CH5Item : UnityEngine.MonoBehaviour
     public virtual void OnMouseUpAsButton()
     {
         MainUI.self.dialog.Talk(this.T);
-        UnityEngine.Object.Destroy(((UnityEngine.Component)this.transform.parent).gameObject);
+        UnityEngine.Object.Destroy(this.transform.parent.gameObject);
     }
 }

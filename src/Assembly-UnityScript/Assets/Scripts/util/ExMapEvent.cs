@@ -11,7 +11,7 @@ public class ExMapEvent : UnityEngine.MonoBehaviour
     }
     public virtual void Start()
     {
-        ((UnityEngine.GameObject)((MainUI)this.ui).gameObject).SetActive(true);
+        this.ui.gameObject.SetActive(true);
         this.ui.dialog.wordID = 0;
         if (Game.ch == 4)
         {
@@ -29,12 +29,12 @@ public class ExMapEvent : UnityEngine.MonoBehaviour
     }
     public virtual void Find()
     {
-        ((UnityEngine.GameObject)((MainUI)this.ui).gameObject).SetActive(true);
+        this.ui.gameObject.SetActive(true);
         this.ui.dialog.Talk("Find");
     }
     public virtual void Room()
     {
-        ((UnityEngine.GameObject)((MainUI)this.ui).gameObject).SetActive(true);
+        this.ui.gameObject.SetActive(true);
         this.ui.dialog.Talk("Room");
     }
 }

@@ -9,7 +9,7 @@ public class ItemButton : UnityEngine.MonoBehaviour
     public virtual void OnMouseUpAsButton()
     {
         MainUI.self.dialog.Talk(this.T);
-        ((UnityEngine.GameObject)UnityEngine.Object.Instantiate<UnityEngine.GameObject>(this.image)).GetComponent<UnityEngine.SpriteRenderer>().sprite = this.sp;
-        UnityEngine.Object.Destroy(((UnityEngine.Component)this.transform.parent).gameObject);
+        UnityEngine.Object.Instantiate<UnityEngine.GameObject>(this.image).GetComponent<UnityEngine.SpriteRenderer>().sprite = this.sp;
+        UnityEngine.Object.Destroy(this.transform.parent.gameObject);
     }
 }
