@@ -38,7 +38,7 @@ public class OptionManager : MonoBehaviour
 	{
 		GameObject clone;
 		clone = Instantiate((GameObject)Resources.Load("Note", typeof(GameObject)));
-		clone.SendMessage("LoadObjects", (int)int.Parse(num));
+		clone.SendMessage("LoadObjects", int.Parse(num));
 	}
 	
 	public virtual void PlayBack()

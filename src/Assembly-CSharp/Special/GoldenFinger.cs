@@ -18,7 +18,7 @@ public class GoldenFinger : MonoBehaviour
 	{
 		if (!(Input.acceleration.y < 0.9f))
 		{
-			Invoke("Count", (float)2);
+			Invoke("Count", 2);
 		}
 	}
 	
