@@ -7,11 +7,11 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job of ../shared/JOBS.md: each opens a scene of the player's build list and plays it
-// with the player's commands. No test may leave an error line behind.
-public class JobTests : IDisposable
+// Each test opens a scene of the player's build list and plays it with the player's commands.
+// No test may leave an error line behind.
+public class GameTests : IDisposable
 {
-	public JobTests()
+	public GameTests()
 	{
 		Scenes.Register();
 		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "game-tests-prefs.json");
@@ -77,7 +77,7 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void J01_TitleShowsLoadAndTheTrueTitleByThePrefs()
+	public void TitleShowsLoadAndTheTrueTitleByThePrefs()
 	{
 		Open("Title");
 		Assert.Null(Find("Load"));
@@ -98,7 +98,7 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void J02_NewGamePlaysThePreludeIntoTheKitchen()
+	public void NewGamePlaysThePreludeIntoTheKitchen()
 	{
 		Game.ch = 3;
 		Game.deadEnd = true;
@@ -126,7 +126,7 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void J03_TheDialogTypesShowsWaitsBrightensAndHides()
+	public void TheDialogTypesShowsWaitsBrightensAndHides()
 	{
 		Open("1Kitchen");
 		Assert.Equal("（", Shown);
@@ -154,7 +154,7 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void J04_AChoiceJumpsToItsLabelOnce()
+	public void AChoiceJumpsToItsLabelOnce()
 	{
 		Game.ch = 2;
 		Open("2Living", 2);
@@ -181,7 +181,7 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void J05_TheKitchenMachineCgTurnAndTag()
+	public void TheKitchenMachineCgTurnAndTag()
 	{
 		Open("1Kitchen", 2);
 		Assert.Equal(1, Game.ch);
@@ -215,7 +215,7 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void J06_TheLivingRoomKeepsItsTagAndCollapseThenEnds()
+	public void TheLivingRoomKeepsItsTagAndCollapseThenEnds()
 	{
 		Game.ch = 2;
 		Open("2Living", 2);
@@ -232,7 +232,7 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void J07_TheRoomCrossFadesItsBackgroundAndKeepsItInASave()
+	public void TheRoomCrossFadesItsBackgroundAndKeepsItInASave()
 	{
 		Open("3Room");
 		Play("wait 1", "send Box Next");
@@ -253,7 +253,7 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void J08_TheYardItemsWindmillAndImages()
+	public void TheYardItemsWindmillAndImages()
 	{
 		Open("4Yard", 2);
 		Next();
@@ -281,7 +281,7 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void J09_TheDogHouseBranchesFadesAndKeepsItsSound()
+	public void TheDogHouseBranchesFadesAndKeepsItsSound()
 	{
 		Open("DogHouse", 2);
 		Next();
@@ -304,7 +304,7 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void J10_TheMapButtonsFollowTheChapter()
+	public void TheMapButtonsFollowTheChapter()
 	{
 		Game.ch = 2;
 		Open("Map");
@@ -327,7 +327,7 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void J11_ExModeOpensTheExMapAndItsRooms()
+	public void ExModeOpensTheExMapAndItsRooms()
 	{
 		Open("Title");
 		Play("tilt 1", "press Logo", "wait 1", "release Logo", "wait 2");
@@ -363,7 +363,7 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void J12_ASaveLoadsTheSceneLineAndState()
+	public void ASaveLoadsTheSceneLineAndState()
 	{
 		Open("1Kitchen", 2);
 		Next(2);
@@ -385,7 +385,7 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void J13_TheHistoryScrollsKeepsFifteenLinesAndCarriesOver()
+	public void TheHistoryScrollsKeepsFifteenLinesAndCarriesOver()
 	{
 		Open("1Kitchen");
 		Play("send UI OpenHistory");
@@ -414,7 +414,7 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void J14_EndingsRecordTheirBitAndED3PlaysItsLines()
+	public void EndingsRecordTheirBitAndED3PlaysItsLines()
 	{
 		PlayerPrefs.SetInt("Ending", 1);
 		PlayerPrefs.SetInt("Over", 1);
@@ -442,7 +442,7 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void J15_TheTrueEndingFillsItsTextsAndRollsTheStaff()
+	public void TheTrueEndingFillsItsTextsAndRollsTheStaff()
 	{
 		Open("TrueTitle");
 		Play("send Start PlayTrueScene", "wait 1.5");
@@ -465,7 +465,7 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void J16_ThanksWaitsForAClickAndBackToTitleLeaves()
+	public void ThanksWaitsForAClickAndBackToTitleLeaves()
 	{
 		Open("Thanks");
 		Play("click Thanks", "wait 1.5");
@@ -478,7 +478,7 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void J17_SmallPartsOfTheTitle()
+	public void SmallPartsOfTheTitle()
 	{
 		PlayerPrefs.SetString("Save", "{}");
 		Open("Title");
